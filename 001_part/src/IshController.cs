@@ -1,0 +1,254 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using std;
+
+internal unsafe class Module1
+{
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void FreeString(StdStringBuffer* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void delete(void* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void ReleaseBlock(void* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void* memset(void* P0, int P1, uint P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern IshAdapter* OpenIshAdapter(IshAdapter* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort ReadIshBlock(IshAdapter* P0, StdStringBuffer* P1, uint P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort WriteIshRecord(IshAdapter* P0, StdStringBuffer* P1, StdStringBuffer* P2, ushort P3);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort InitIshHeaders(IshAdapter* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort CompareIshItems(IshAdapter* P0, StdStringBuffer* P1, StdStringBuffer* P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort ReadIshHeaderInfo(IshAdapter* P0, ushort P1, ushort P2, byte* P3, uint* P4);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern StdItemVector* CopyIshItem(IshAdapter* P0, StdItemVector* P1, StdStringBuffer* P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void WriteIshBlockData(IshAdapter* P0, ushort P1, ushort* P2, byte* P3, uint P4);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe static extern bool TerminateIsh(IshAdapter* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort ReadVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2, byte* P3);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort EraseVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort EraseCodeplug(IshAdapter* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern StdPtrVector* GetIshList(IshAdapter* P0, StdPtrVector* P1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort SetIshVersion(IshAdapter* P0, uint P1, ushort P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort GetIshVersion(IshAdapter* P0, uint P1, ushort* P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort WriteIshItemData(IshAdapter* P0, uint P1, StdStringBuffer* P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern ushort QueryIshRange(IshAdapter* P0, StdStringBuffer* P1, uint* P2, uint* P3);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe static extern bool CheckIshItem(IshAdapter* P0, StdStringBuffer* P1, ushort P2);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe static extern bool IsIshReady(IshWorker* P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void* AllocateHeapBlock(uint P0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public unsafe static extern void* memcpy(void* P0, void* P1, uint P2);
+
+    internal unsafe static CIshMemory* CreateIshMemory(CIshMemory* P0)
+    {
+        *(int*)((byte*)P0 + 4) = (int)AllocateHeapBlock(65535u);
+        *(int*)P0 = (int)AllocateHeapBlock(65535u);
+        return P0;
+    }
+
+    internal unsafe static void ReleaseIshMemoryBuffers(CIshMemory* P0)
+    {
+        if (*(int*)P0 != 0)
+        {
+            ReleaseBlock((void*)*(int*)P0);
+        }
+        if (*(int*)((byte*)P0 + 4) != 0)
+        {
+            ReleaseBlock((void*)*(int*)((byte*)P0 + 4));
+        }
+    }
+
+    internal unsafe static void* DestroyIshMemory(CIshMemory* P0, uint P1)
+    {
+        ReleaseIshMemoryBuffers(P0);
+        if ((P1 & 1) != 0)
+        {
+            delete(P0);
+        }
+        return P0;
+    }
+
+    internal unsafe static IUnknown* GetIshMemoryData(IUnknown* ishMem)
+    {
+        return (IUnknown*)*(int*)ishMem;
+    }
+
+    internal unsafe static void ReleaseIshMemory(IUnknown* ishMem)
+    {
+        if (ishMem != null)
+        {
+            DestroyIshMemory((CIshMemory*)ishMem, 1u);
+        }
+    }
+
+    internal unsafe static void initByteToWrite(IUnknown* ishMem, ulong size)
+    {
+        memset((void*)*(int*)ishMem, 0, (uint)size);
+    }
+
+    internal unsafe static void copyByteToBuff(IUnknown* ishMem, byte* ByteToCopy, int offset)
+    {
+        memcpy((void*)(*(int*)ishMem + offset), ByteToCopy, 1u);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool TerminateISH(IUnknown* pIsh)
+    {
+        return TerminateIsh((IshAdapter*)pIsh);
+    }
+
+    internal unsafe static void ReadVitualMemory(IUnknown* pIsh, uint start_address, uint end_address, byte** output)
+    {
+        byte* p = null;
+        ReadVirtualMemoryBlock((IshAdapter*)pIsh, start_address, end_address, p);
+        memcpy((void*)*(int*)output, p, end_address - start_address);
+    }
+
+    internal unsafe static void EraseVirtualMemory(IUnknown* pIsh, uint start_address, uint end_address)
+    {
+        EraseVirtualMemoryBlock((IshAdapter*)pIsh, start_address, end_address);
+    }
+
+    internal unsafe static ushort initVirtualFlashMemory(IUnknown* pIsh)
+    {
+        return 1;
+    }
+
+    internal unsafe static void initDefaultISHHeaderPartition(IUnknown* pIsh, uint start_address)
+    {
+    }
+
+    internal unsafe static void BuildDefaultISHHeaders(IUnknown* pIsh)
+    {
+        InitIshHeaders((IshAdapter*)pIsh);
+        return;
+    }
+
+    internal unsafe static void SetBlockISHVersion(IUnknown* pIsh, ulong eblock_address, ulong base_address, ushort ish_version)
+    {
+        SetIshVersion((IshAdapter*)pIsh, (uint)(eblock_address + base_address), ish_version);
+    }
+
+    internal unsafe static void GetBlockISHVersion(IUnknown* pIsh, ulong eblock_address, ulong base_address, ushort* ish_version)
+    {
+        GetIshVersion((IshAdapter*)pIsh, (uint)(eblock_address + base_address), ish_version);
+    }
+
+    internal unsafe static void EraseCodeplugVirtualMemory(IUnknown* pIsh)
+    {
+        EraseCodeplug((IshAdapter*)pIsh);
+        return;
+    }
+
+    internal unsafe static void ReadAllIsh(StdStringBuffer* section_id)
+    {
+        FreeString(section_id);
+    }
+
+    internal unsafe static void WriteAllISH(IUnknown* pIsh, ushort ish_version)
+    {
+    }
+
+    internal unsafe static void Close_Ish(IUnknown* pIsh)
+    {
+        if (pIsh != null)
+        {
+            delete(pIsh);
+            pIsh = null;
+        }
+    }
+
+    internal unsafe static uint GetVirtualFlashMemorySize(IUnknown* pIsh)
+    {
+        return 1u;
+    }
+
+    internal unsafe static void addChecksumToBuff(IUnknown* ishMem, int offset)
+    {
+    }
+
+    internal unsafe static void clearByteBuff(IUnknown* ishMem)
+    {
+        memset((void*)*(int*)ishMem, 0, 65535u);
+    }
+
+    internal unsafe static CIshList* InitIshList(CIshList* P0)
+    {
+        *(int*)P0 = 0;
+        return P0;
+    }
+
+    internal unsafe static void ClearIshList(CIshList* P0)
+    {
+        *(int*)P0 = 0;
+    }
+}
