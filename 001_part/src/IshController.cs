@@ -5,125 +5,125 @@ using std;
 
 internal unsafe class Module1
 {
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "FreeString", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void FreeString(StdStringBuffer* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void delete(void* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void ReleaseBlock(void* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "memset", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void* memset(void* P0, int P1, uint P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "OpenIshAdapter", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern IshAdapter* OpenIshAdapter(IshAdapter* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "ReadIshBlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort ReadIshBlock(IshAdapter* P0, StdStringBuffer* P1, uint P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "WriteIshRecord", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort WriteIshRecord(IshAdapter* P0, StdStringBuffer* P1, StdStringBuffer* P2, ushort P3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "InitIshHeaders", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort InitIshHeaders(IshAdapter* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "CompareIshItems", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort CompareIshItems(IshAdapter* P0, StdStringBuffer* P1, StdStringBuffer* P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "ReadIshHeaderInfo", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort ReadIshHeaderInfo(IshAdapter* P0, ushort P1, ushort P2, byte* P3, uint* P4);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "CopyIshItem", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern StdItemVector* CopyIshItem(IshAdapter* P0, StdItemVector* P1, StdStringBuffer* P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "WriteIshBlockData", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void WriteIshBlockData(IshAdapter* P0, ushort P1, ushort* P2, byte* P3, uint P4);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "TerminateIsh", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static extern bool TerminateIsh(IshAdapter* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "ReadVirtualMemoryBlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort ReadVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2, byte* P3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "EraseVirtualMemoryBlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort EraseVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "EraseCodeplug", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort EraseCodeplug(IshAdapter* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "GetIshList", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern StdPtrVector* GetIshList(IshAdapter* P0, StdPtrVector* P1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "SetIshVersion", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort SetIshVersion(IshAdapter* P0, uint P1, ushort P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "GetIshVersion", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort GetIshVersion(IshAdapter* P0, uint P1, ushort* P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "WriteIshItemData", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort WriteIshItemData(IshAdapter* P0, uint P1, StdStringBuffer* P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "QueryIshRange", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern ushort QueryIshRange(IshAdapter* P0, StdStringBuffer* P1, uint* P2, uint* P3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "CheckIshItem", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static extern bool CheckIshItem(IshAdapter* P0, StdStringBuffer* P1, ushort P2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ishadapter.dll", EntryPoint = "IsIshReady", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static extern bool IsIshReady(IshWorker* P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void* AllocateHeapBlock(uint P0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "memcpy", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public unsafe static extern void* memcpy(void* P0, void* P1, uint P2);
 
     internal unsafe static CIshMemory* CreateIshMemory(CIshMemory* P0)
     {
-        *(int*)((byte*)P0 + 4) = (int)AllocateHeapBlock(65535u);
-        *(int*)P0 = (int)AllocateHeapBlock(65535u);
+        *(nint*)((byte*)P0 + sizeof(nint)) = (nint)AllocateHeapBlock(65535u);
+        *(nint*)P0 = (nint)AllocateHeapBlock(65535u);
         return P0;
     }
 
     internal unsafe static void ReleaseIshMemoryBuffers(CIshMemory* P0)
     {
-        if (*(int*)P0 != 0)
+        if (*(nint*)P0 != 0)
         {
-            ReleaseBlock((void*)*(int*)P0);
+            ReleaseBlock((void*)*(nint*)P0);
         }
-        if (*(int*)((byte*)P0 + 4) != 0)
+        if (*(nint*)((byte*)P0 + sizeof(nint)) != 0)
         {
-            ReleaseBlock((void*)*(int*)((byte*)P0 + 4));
+            ReleaseBlock((void*)*(nint*)((byte*)P0 + sizeof(nint)));
         }
     }
 
@@ -139,7 +139,7 @@ internal unsafe class Module1
 
     internal unsafe static IUnknown* GetIshMemoryData(IUnknown* ishMem)
     {
-        return (IUnknown*)*(int*)ishMem;
+        return (IUnknown*)*(nint*)ishMem;
     }
 
     internal unsafe static void ReleaseIshMemory(IUnknown* ishMem)
@@ -152,12 +152,12 @@ internal unsafe class Module1
 
     internal unsafe static void initByteToWrite(IUnknown* ishMem, ulong size)
     {
-        memset((void*)*(int*)ishMem, 0, (uint)size);
+        memset((void*)*(nint*)ishMem, 0, (uint)size);
     }
 
     internal unsafe static void copyByteToBuff(IUnknown* ishMem, byte* ByteToCopy, int offset)
     {
-        memcpy((void*)(*(int*)ishMem + offset), ByteToCopy, 1u);
+        memcpy((void*)(*(nint*)ishMem + offset), ByteToCopy, 1u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -168,9 +168,9 @@ internal unsafe class Module1
 
     internal unsafe static void ReadVitualMemory(IUnknown* pIsh, uint start_address, uint end_address, byte** output)
     {
-        byte* p = null;
+        byte* p = stackalloc byte[(int)(end_address - start_address)];
         ReadVirtualMemoryBlock((IshAdapter*)pIsh, start_address, end_address, p);
-        memcpy((void*)*(int*)output, p, end_address - start_address);
+        memcpy((void*)*(nint*)output, p, end_address - start_address);
     }
 
     internal unsafe static void EraseVirtualMemory(IUnknown* pIsh, uint start_address, uint end_address)
@@ -238,7 +238,7 @@ internal unsafe class Module1
 
     internal unsafe static void clearByteBuff(IUnknown* ishMem)
     {
-        memset((void*)*(int*)ishMem, 0, 65535u);
+        memset((void*)*(nint*)ishMem, 0, 65535u);
     }
 
     internal unsafe static CIshList* InitIshList(CIshList* P0)
