@@ -59,7 +59,7 @@ bool TerminateIsh(IshAdapter *adapter)
     return true;
 }
 
-static uint16_t check(const IshAdapter *adapter, uint32_t start, uint32_t end)
+static uint16_t check(const IshAdapter *adapter, uint64_t start, uint64_t end)
 {
     if (!adapter->image)
         return ISH_NOT_OPEN;
@@ -69,7 +69,7 @@ static uint16_t check(const IshAdapter *adapter, uint32_t start, uint32_t end)
 /* The block that holds the address, or NULL with the code in rc. */
 static uint8_t *block_of(const IshAdapter *adapter, uint32_t address, uint16_t *rc)
 {
-    *rc = (address == UINT32_MAX) ? ISH_OUT_OF_RANGE : check(adapter, address, address + 1);
+    *rc = check(adapter, address, (uint64_t)address + 1);
     return (*rc == ISH_OK) ? adapter->image + address - address % ISH_BLOCK_SIZE : NULL;
 }
 
