@@ -1,3 +1,4 @@
+using System.Threading;
 using std;
 using Xunit;
 
@@ -55,6 +56,19 @@ namespace Security.Tests
 			Module1.EraseVirtualMemory(ish, BLOCK, BLOCK + 4);
 			Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, Read(ish, BLOCK, BLOCK + 4));
 			Assert.Equal(new byte[] { (byte)'I', (byte)'S', (byte)'H', 0 }, Read(ish, 0, 4));
+			byte[] image = null;
+			Thread reader = new Thread(() => image = Read(ish, 0, 16 * BLOCK), 1 << 20);
+			reader.Start();
+			reader.Join();
+			Assert.Equal(0xFF, image[BLOCK]);
+
+			byte[] kept = { 1, 2, 3, 4 };
+			fixed (byte* buffer = kept)
+			{
+				byte* output = buffer;
+				Module1.ReadVitualMemory(ish, 16 * BLOCK, 16 * BLOCK + 4, &output);
+			}
+			Assert.Equal(new byte[] { 1, 2, 3, 4 }, kept);
 			Close(ish);
 		}
 

@@ -168,9 +168,12 @@ internal unsafe class Module1
 
     internal unsafe static void ReadVitualMemory(IUnknown* pIsh, uint start_address, uint end_address, byte** output)
     {
-        byte* p = stackalloc byte[(int)(end_address - start_address)];
-        ReadVirtualMemoryBlock((IshAdapter*)pIsh, start_address, end_address, p);
-        memcpy((void*)*(nint*)output, p, end_address - start_address);
+        byte* p = (byte*)AllocateHeapBlock(end_address - start_address);
+        if (ReadVirtualMemoryBlock((IshAdapter*)pIsh, start_address, end_address, p) == 0)
+        {
+            memcpy((void*)*(nint*)output, p, end_address - start_address);
+        }
+        ReleaseBlock(p);
     }
 
     internal unsafe static void EraseVirtualMemory(IUnknown* pIsh, uint start_address, uint end_address)
