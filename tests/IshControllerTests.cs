@@ -13,9 +13,9 @@ namespace Security.Tests
 			return (IUnknown*)Module1.OpenIshAdapter((IshAdapter*)Module1.AllocateHeapBlock((uint)sizeof(IshAdapter)));
 		}
 
-		private static byte[] Read(IUnknown* ish, uint start, uint end)
+		private static byte[] Read(IUnknown* ish, uint start, uint end, byte[] read = null)
 		{
-			byte[] read = new byte[end - start];
+			read = read ?? new byte[end - start];
 			fixed (byte* buffer = read)
 			{
 				byte* output = buffer;
@@ -62,13 +62,7 @@ namespace Security.Tests
 			reader.Join();
 			Assert.Equal(0xFF, image[BLOCK]);
 
-			byte[] kept = { 1, 2, 3, 4 };
-			fixed (byte* buffer = kept)
-			{
-				byte* output = buffer;
-				Module1.ReadVitualMemory(ish, 16 * BLOCK, 16 * BLOCK + 4, &output);
-			}
-			Assert.Equal(new byte[] { 1, 2, 3, 4 }, kept);
+			Assert.Equal(new byte[] { 1, 2, 3, 4 }, Read(ish, 16 * BLOCK, 16 * BLOCK + 4, new byte[] { 1, 2, 3, 4 }));
 			Close(ish);
 		}
 
