@@ -7,19 +7,19 @@ internal unsafe class Module1
 {
     [DllImport("ishadapter.dll", EntryPoint = "FreeString", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void FreeString(StdStringBuffer* P0);
+    public unsafe static extern void FreeString(StdStringBuffer* text);
 
     [DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void delete(void* P0);
+    public unsafe static extern void delete(void* memory);
 
     [DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void ReleaseBlock(void* P0);
+    public unsafe static extern void ReleaseBlock(void* block);
 
     [DllImport("libc", EntryPoint = "memset", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void* memset(void* P0, int P1, uint P2);
+    public unsafe static extern void* memset(void* destination, int value, uint count);
 
     [DllImport("ishadapter.dll", EntryPoint = "OpenIshAdapter", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -35,7 +35,7 @@ internal unsafe class Module1
 
     [DllImport("ishadapter.dll", EntryPoint = "InitIshHeaders", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort InitIshHeaders(IshAdapter* P0);
+    public unsafe static extern ushort InitIshHeaders(IshAdapter* adapter);
 
     [DllImport("ishadapter.dll", EntryPoint = "CompareIshItems", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -56,19 +56,19 @@ internal unsafe class Module1
     [DllImport("ishadapter.dll", EntryPoint = "TerminateIsh", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static extern bool TerminateIsh(IshAdapter* P0);
+    public unsafe static extern bool TerminateIsh(IshAdapter* adapter);
 
     [DllImport("ishadapter.dll", EntryPoint = "ReadVirtualMemoryBlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort ReadVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2, byte* P3);
+    public unsafe static extern ushort ReadVirtualMemoryBlock(IshAdapter* adapter, uint start_address, uint end_address, byte* output);
 
     [DllImport("ishadapter.dll", EntryPoint = "EraseVirtualMemoryBlock", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort EraseVirtualMemoryBlock(IshAdapter* P0, uint P1, uint P2);
+    public unsafe static extern ushort EraseVirtualMemoryBlock(IshAdapter* adapter, uint start_address, uint end_address);
 
     [DllImport("ishadapter.dll", EntryPoint = "EraseCodeplug", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort EraseCodeplug(IshAdapter* P0);
+    public unsafe static extern ushort EraseCodeplug(IshAdapter* adapter);
 
     [DllImport("ishadapter.dll", EntryPoint = "GetIshList", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -76,11 +76,11 @@ internal unsafe class Module1
 
     [DllImport("ishadapter.dll", EntryPoint = "SetIshVersion", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort SetIshVersion(IshAdapter* P0, uint P1, ushort P2);
+    public unsafe static extern ushort SetIshVersion(IshAdapter* adapter, uint address, ushort ish_version);
 
     [DllImport("ishadapter.dll", EntryPoint = "GetIshVersion", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern ushort GetIshVersion(IshAdapter* P0, uint P1, ushort* P2);
+    public unsafe static extern ushort GetIshVersion(IshAdapter* adapter, uint address, ushort* ish_version);
 
     [DllImport("ishadapter.dll", EntryPoint = "WriteIshItemData", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -102,39 +102,39 @@ internal unsafe class Module1
 
     [DllImport("libc", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void* AllocateHeapBlock(uint P0);
+    public unsafe static extern void* AllocateHeapBlock(uint size);
 
     [DllImport("libc", EntryPoint = "memcpy", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void* memcpy(void* P0, void* P1, uint P2);
+    public unsafe static extern void* memcpy(void* destination, void* source, uint count);
 
-    internal unsafe static CIshMemory* CreateIshMemory(CIshMemory* P0)
+    internal unsafe static CIshMemory* CreateIshMemory(CIshMemory* ishMem)
     {
-        *(nint*)((byte*)P0 + sizeof(nint)) = (nint)AllocateHeapBlock(65535u);
-        *(nint*)P0 = (nint)AllocateHeapBlock(65535u);
-        return P0;
+        *(nint*)((byte*)ishMem + sizeof(nint)) = (nint)AllocateHeapBlock(65535u);
+        *(nint*)ishMem = (nint)AllocateHeapBlock(65535u);
+        return ishMem;
     }
 
-    internal unsafe static void ReleaseIshMemoryBuffers(CIshMemory* P0)
+    internal unsafe static void ReleaseIshMemoryBuffers(CIshMemory* ishMem)
     {
-        if (*(nint*)P0 != 0)
+        if (*(nint*)ishMem != 0)
         {
-            ReleaseBlock((void*)*(nint*)P0);
+            ReleaseBlock((void*)*(nint*)ishMem);
         }
-        if (*(nint*)((byte*)P0 + sizeof(nint)) != 0)
+        if (*(nint*)((byte*)ishMem + sizeof(nint)) != 0)
         {
-            ReleaseBlock((void*)*(nint*)((byte*)P0 + sizeof(nint)));
+            ReleaseBlock((void*)*(nint*)((byte*)ishMem + sizeof(nint)));
         }
     }
 
-    internal unsafe static void* DestroyIshMemory(CIshMemory* P0, uint P1)
+    internal unsafe static void* DestroyIshMemory(CIshMemory* ishMem, uint flags)
     {
-        ReleaseIshMemoryBuffers(P0);
-        if ((P1 & 1) != 0)
+        ReleaseIshMemoryBuffers(ishMem);
+        if ((flags & 1) != 0)
         {
-            delete(P0);
+            delete(ishMem);
         }
-        return P0;
+        return ishMem;
     }
 
     internal unsafe static IUnknown* GetIshMemoryData(IUnknown* ishMem)
@@ -244,14 +244,14 @@ internal unsafe class Module1
         memset((void*)*(nint*)ishMem, 0, 65535u);
     }
 
-    internal unsafe static CIshList* InitIshList(CIshList* P0)
+    internal unsafe static CIshList* InitIshList(CIshList* ishList)
     {
-        *(int*)P0 = 0;
-        return P0;
+        *(int*)ishList = 0;
+        return ishList;
     }
 
-    internal unsafe static void ClearIshList(CIshList* P0)
+    internal unsafe static void ClearIshList(CIshList* ishList)
     {
-        *(int*)P0 = 0;
+        *(int*)ishList = 0;
     }
 }
