@@ -193,7 +193,6 @@ internal unsafe class Module1
     internal unsafe static void BuildDefaultISHHeaders(IUnknown* pIsh)
     {
         InitIshHeaders((IshAdapter*)pIsh);
-        return;
     }
 
     internal unsafe static void SetBlockISHVersion(IUnknown* pIsh, ulong eblock_address, ulong base_address, ushort ish_version)
@@ -209,7 +208,6 @@ internal unsafe class Module1
     internal unsafe static void EraseCodeplugVirtualMemory(IUnknown* pIsh)
     {
         EraseCodeplug((IshAdapter*)pIsh);
-        return;
     }
 
     internal unsafe static void ReadAllIsh(StdStringBuffer* section_id)
