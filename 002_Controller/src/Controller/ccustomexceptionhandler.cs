@@ -16,8 +16,7 @@ namespace LdapAuthenticationInterfaceController
       
 		public static custom_exception.CCustomException CreateException(uint ErrorID, string ClassName, string FunctionName, string Trace)
 		{
-			custom_exception.CCustomException MyCLdapAuthenticationInterfaceControllerException = new custom_exception.CCustomException(ErrorID, CCCConstants.COMP_SOURCE, ClassName + CCCConstants.COMMA_SPACE + FunctionName, Trace);
-			return MyCLdapAuthenticationInterfaceControllerException;
+			return new custom_exception.CCustomException(ErrorID, CCCConstants.COMP_SOURCE, ClassName + CCCConstants.COMMA_SPACE + FunctionName, Trace);
 		}
 
 	}

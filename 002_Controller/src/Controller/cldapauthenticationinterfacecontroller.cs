@@ -47,8 +47,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{   
-				custom_exception.CCustomException exception1 = CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Open", System.Environment.StackTrace.ToString());
-				throw exception1;
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Open", System.Environment.StackTrace.ToString());
 			}
 
 			// Set the open flag
@@ -63,8 +62,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				custom_exception.CCustomException exception2 = CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
-				throw exception2;
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
 			}
 
 			// Close the interface
@@ -77,8 +75,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				custom_exception.CCustomException exception1 = CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
-				throw exception1;
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
 			}
 		}
 
@@ -87,8 +84,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				custom_exception.CCustomException exception2 = CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
-				throw exception2;
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.IsUserConnected(m_uiHandle);
@@ -96,8 +92,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				custom_exception.CCustomException exception1 = CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
-				throw exception1;
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
 			}
 		} 
 
@@ -106,8 +101,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				custom_exception.CCustomException exception2 = CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
-				throw exception2;
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.VerifyUserLogin(m_uiHandle, strUserName, strPassword);
@@ -115,8 +109,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				custom_exception.CCustomException exception1 = CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
-				throw exception1;
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
 			}
 		}  
 
@@ -126,8 +119,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				custom_exception.CCustomException exception2 = CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
-				throw exception2;
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.IsPritatroUser(m_uiHandle);
@@ -135,8 +127,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				custom_exception.CCustomException exception1 = CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
-				throw exception1;
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
 			}
 		}
 
