@@ -47,7 +47,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{   
-				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Open", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Open", System.Environment.StackTrace);
 			}
 
 			// Set the open flag
@@ -62,7 +62,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "Close", System.Environment.StackTrace);
 			}
 
 			// Close the interface
@@ -75,7 +75,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Close", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "Close", System.Environment.StackTrace);
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace);
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.IsUserConnected(m_uiHandle);
@@ -92,7 +92,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsUserConnected", System.Environment.StackTrace);
 			}
 		} 
 
@@ -101,7 +101,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace);
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.VerifyUserLogin(m_uiHandle, strUserName, strPassword);
@@ -109,7 +109,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "VerifyUserLogin", System.Environment.StackTrace);
 			}
 		}  
 
@@ -119,7 +119,7 @@ namespace LdapAuthenticationInterfaceController
 			if (!m_bIsOpened)
 			{
 				// Interface is not open
-				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(1361, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace);
 			}
 
 			uint retcode = WrapLDAPAuthenticationInterface.IsPritatroUser(m_uiHandle);
@@ -127,7 +127,7 @@ namespace LdapAuthenticationInterfaceController
 			// Check for error code
 			if (retcode != 0)
 			{
-				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace.ToString());
+				throw CCustomExceptionHandler.CreateException(retcode & 0xFFFF, this.GetType().ToString(), "IsPritatroUser", System.Environment.StackTrace);
 			}
 		}
 
