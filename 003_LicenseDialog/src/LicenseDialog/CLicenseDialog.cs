@@ -72,7 +72,7 @@ namespace licensing
 
 				resourceHandler = resHandler;
 
-				this.Text = resourceHandler.GetString("LICENSE_DIALOG");
+				this.Text = resourceHandler.GetString(CLicenseConstants.LICENSE_DIALOG);
 
 				// map and setup controls
 				MapControlsAndEvents(this.Controls);
@@ -130,7 +130,7 @@ namespace licensing
 
 				resourceHandler = resHandler;
 
-				this.Text = resourceHandler.GetString("LICENSE_DIALOG");
+				this.Text = resourceHandler.GetString(CLicenseConstants.LICENSE_DIALOG);
 
 				// map and resize controls
 				MapControlsAndEvents(this.Controls);
