@@ -242,7 +242,7 @@ namespace licensing
 						break;
 
 					case 3290u:
-						LBL_ERROR_NUMBER.Text = ((uint)ex.ErrorID).ToString(CultureInfo.InvariantCulture);
+						LBL_ERROR_NUMBER.Text = ex.ErrorID.ToString(CultureInfo.InvariantCulture);
 						
 						LBL_ERROR_MESSAGE.Text = resourceHandler.GetString(CLicenseConstants.LIC_LONGGONE);
 						
@@ -257,7 +257,7 @@ namespace licensing
 						break;
 
 					default:
-						LBL_ERROR_NUMBER.Text = ((uint)ex.ErrorID).ToString(CultureInfo.InvariantCulture);
+						LBL_ERROR_NUMBER.Text = ex.ErrorID.ToString(CultureInfo.InvariantCulture);
 						
 						LBL_ERROR_MESSAGE.Text = resourceHandler.GetString(CLicenseConstants.LIC_INVALID_GENERAL);
 						
