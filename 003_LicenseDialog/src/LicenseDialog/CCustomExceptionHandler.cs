@@ -24,13 +24,11 @@ namespace licensing
 			String functionName, 
 			String trace)
 		{
-			CCustomException e = new CCustomException(
+			return new CCustomException(
 				errorID,
 				COMP_SOURCE,
 				className + COMMA_SPACE + functionName,
 				trace);
-
-			return e;
 		}
 		#endregion
 	}

@@ -57,12 +57,11 @@ namespace licensing
 				(resHandler == null))
 
 			{
-				CCustomException e = CCustomExceptionHandler.CreateException(
+				throw CCustomExceptionHandler.CreateException(
 					3454u, 
 					GetType().ToString(), 
 					"CLicenseDialog", 
 					Environment.StackTrace);
-				throw e;
 			}
 			
 			try
@@ -115,12 +114,11 @@ namespace licensing
 				(resHandler == null))
 
 			{
-				CCustomException e = CCustomExceptionHandler.CreateException(
+				throw CCustomExceptionHandler.CreateException(
 					3454u, 
 					GetType().ToString(), 
 					"CLicenseDialog", 
 					Environment.StackTrace);
-				throw e;
 			}
 			
 			try
@@ -280,13 +278,11 @@ namespace licensing
 					// everything somewhere.
 					ex.Source = ex.Source + CLicenseConstants.PIPE + CLicenseConstants.SPACE + ex.Message;
 					
-					CCustomException cex = new CCustomException(
+					throw new CCustomException(
 						3459u,
 						ex.Source,
 						"VerifyLicense",
 						ex.Source + ex.StackTrace);
-
-					throw cex;
 				}
 				else
 				{
