@@ -1,7 +1,7 @@
 /*
  * Stand-in for the ISH adapter: the radio's virtual flash memory, a device that can't be had here.
  * The build compiles it with gcc into libishadapter.so beside the assemblies. It holds only what
- * Module1 (001_part, IshController) calls.
+ * Module1 (IshController) calls.
  *
  * The flash image is ISH_BLOCKS blocks of ISH_BLOCK_SIZE bytes; erased bytes are 0xFF. Each block
  * begins with a header: the magic "ISH" and a 0 byte, then the block's ISH version (16 bits,
